@@ -4,12 +4,13 @@
  * one point for each X value. Clone copies the point and clears SensorId when copyIds is false.
  */
 using System.Linq.Expressions;
+using IxroLor.Calculation.Abstractions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace IxroLor.Data;
 
-public class SensorsFunctionItem
+public class SensorsFunctionItem : ISensorsFunctionItem
 {
     // Set by Dbcontext, do not change value unless inserting into table manually
     internal int SensorId { get; set; }

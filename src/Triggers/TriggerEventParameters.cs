@@ -1,7 +1,8 @@
 /*
  * Describes a trigger event with its time, unit id and name, speed and coordinates.
- * GetEventParameters returns these as a new dictionary keyed by property name, and subclasses call
- * it before adding their own keys.
+ * GetEventParameters returns these as a new dictionary keyed by property name, with the unit name
+ * also under "ObjectName" as the TriggerType templates name it, and subclasses call it before
+ * adding their own keys.
  */
 using System.ComponentModel.DataAnnotations;
 
@@ -28,6 +29,7 @@ public class TriggerEventParameters
                 ["Timestamp"] = Timestamp,
                 ["UnitId"] = UnitId,
                 ["UnitName"] = UnitName,
+                ["ObjectName"] = UnitName,
                 ["Speed"] = Speed,
                 ["Lat"] = Lat,
                 ["Lon"] = Lon

@@ -6,6 +6,7 @@
  * generated timestamps.
  */
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 namespace IxroLor.Data;
 
@@ -83,8 +84,6 @@ public class IxroLorContext : DbContext
                     r => r.HasOne<PrivateObjectsGroup>().WithMany().HasForeignKey(x => x.PrivateGroupsId),
                     l => l.HasOne<Unit>().WithMany().HasForeignKey(x => x.ObjectsId),
                     j => j.HasKey(x => new { x.ObjectsId, x.PrivateGroupsId }));
-            unit.Property(x => x.CreateDate).HasDefaultValueSql("now()");
-            unit.Property(x => x.UpdateDate).HasDefaultValueSql("now()");
         });
 
         modelBuilder.Entity<TriggerObject>().HasKey(x => new { x.TriggerId, x.ObjectId });
@@ -109,17 +108,15 @@ public class IxroLorContext : DbContext
         modelBuilder.Entity<PrivateGeofencesGroup>().HasMany(x => x.Geofences).WithMany();
         modelBuilder.Entity<SharedGeofencesGroup>().HasMany(x => x.Geofences).WithMany();
 
-        modelBuilder.Entity<ObjectLog>().Property(x => x.Timestamp).HasDefaultValueSql("now()");
-        modelBuilder.Entity<SensorLog>().Property(x => x.Timestamp).HasDefaultValueSql("now()");
-        modelBuilder.Entity<RepeaterLog>().Property(x => x.Timestamp).HasDefaultValueSql("now()");
-        modelBuilder.Entity<UserActivityLog>().Property(x => x.Timestamp).HasDefaultValueSql("now()");
-        modelBuilder.Entity<ReportSchedule>().Property(x => x.CreateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<ReportSchedule>().Property(x => x.UpdateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<ReportTask>().Property(x => x.CreateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<ReportSettings>().Property(x => x.CreatedAt).HasDefaultValueSql("now()");
-        modelBuilder.Entity<TrackerCommandTask>().Property(x => x.CreateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<TrackerCommandTask>().Property(x => x.UpdateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<TrackerCommandTaskTemplate>().Property(x => x.CreateDate).HasDefaultValueSql("now()");
-        modelBuilder.Entity<TrackerCommandTaskTemplate>().Property(x => x.UpdateDate).HasDefaultValueSql("now()");
+        // Timestamps marked [DatabaseGenerated(Identity)] that are neither keys nor nullable get
+        // their value from the database on insert.
+        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(x => x.GetProperties()))
+        {
+            if (property.ValueGenerated == ValueGenerated.OnAdd && !property.IsKey() && !property.IsNullable
+                && (property.ClrType == typeof(DateTime) || property.ClrType == typeof(DateTimeOffset)))
+            {
+                property.SetDefaultValueSql("now()");
+            }
+        }
     }
 }

@@ -30,6 +30,7 @@ public class IButtonKey : ICloneable
     public virtual AccountingUnit AccountingUnit { get; set; }
 
     [ForeignKey("GroupId")]
+    [JsonIgnore]
     public virtual IButtonKeyGroup KeyGroup { get; set; }
 
     /// <summary>

@@ -81,7 +81,8 @@ public class Sensor : IObjectSensor
             DisplayExpression = DisplayExpression,
             Format = Format,
             Color = Color,
-            ShowInChart = ShowInChart
+            ShowInChart = ShowInChart,
+            SaveLastValidValue = SaveLastValidValue
         };
 
         // Добавляем все ветви функции

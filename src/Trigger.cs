@@ -91,6 +91,11 @@ public class Trigger : ICloneable
             Settings = Settings,
             AccountingUnitId = AccountingUnitId,
             AccountingUnit = AccountingUnit,
+            IsInstant = IsInstant,
+            CreatedBy = CreatedBy,
+            UpdatedBy = UpdatedBy,
+            CreatedAt = CreatedAt,
+            UpdatedAt = UpdatedAt,
         };
 
         int count = Objects.Count;

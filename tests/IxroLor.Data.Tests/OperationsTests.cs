@@ -24,6 +24,8 @@ public class OperationsTests(Database db)
         var keyClone = key.Clone();
         Assert.Equal((key.Id, key.Name, key.GroupId, key.DecimalKey), (keyClone.Id, keyClone.Name, keyClone.GroupId, keyClone.DecimalKey));
         Assert.Same(read, keyClone.KeyGroup);
+        // The keys point back to their group; serializing the group must not loop.
+        Assert.Contains("\"Boris\"", System.Text.Json.JsonSerializer.Serialize(read));
 
         var groupClone = read.Clone();
         Assert.Equal(read.Keys, groupClone.Keys);

@@ -33,17 +33,20 @@ public class SensorTests(Database db)
     {
         var unit = Sample.Unit();
         var sensor = Sample.Sensor("fuel", (1, 2));
+        sensor.SaveLastValidValue = true;
         unit.Sensors.Add(sensor);
         using var context = db.Save(unit);
 
         var kept = sensor.Clone();
         Assert.Equal(sensor.Id, kept.Id);
         Assert.Same(unit, kept.Object);
+        Assert.True(kept.SaveLastValidValue);
 
         var copy = sensor.Clone(false);
         Assert.Equal(0, copy.Id);
         Assert.Equal(0, copy.ObjectId);
         Assert.Null(copy.Object);
+        Assert.True(copy.SaveLastValidValue);
         Assert.Equal(2, copy.Function.Single().Y);
         Assert.NotSame(sensor.Function.Single(), copy.Function.Single());
 

@@ -20,6 +20,9 @@ public class TriggerTests(Database db)
             Name = "Speeding",
             Type = TriggerType.Overspeed,
             AccountingUnit = owner,
+            IsInstant = true,
+            CreatedBy = "admin",
+            CreatedAt = DateTimeOffset.UtcNow,
             Settings = """{"MinSpeed": 90.5, "MinTimeSeconds": 30, "TimeZone": "03:00:00", "Filters": {"MinAlt": 10}}""",
         };
         trigger.Objects.Add(new TriggerObject { Object = Sample.Unit(owner, "Bus") });
@@ -50,6 +53,7 @@ public class TriggerTests(Database db)
 
         var clone = read.Clone();
         Assert.Equal((read.Id, read.Name, read.Type, read.Settings), (clone.Id, clone.Name, clone.Type, clone.Settings));
+        Assert.Equal((true, "admin", read.CreatedAt), (clone.IsInstant, clone.CreatedBy, clone.CreatedAt));
         Assert.Same(read.AccountingUnit, clone.AccountingUnit);
         Assert.Equal(read.Objects, clone.Objects);
         Assert.NotSame(read.Objects, clone.Objects);

@@ -1,8 +1,9 @@
 /*
  * Holds one alert trigger: its type, enabled flag, owning accounting unit, a case-insensitive
  * citext name and a JSON settings string stored in a jsonb column, plus navigations to its bound
- * units and its actions. Clone builds a new Trigger from the same core values and owner reference,
- * with a fresh Objects list. The ICloneable form returns that same result typed as object.
+ * units and its actions. Clone builds a new Trigger from the same core values, instant flag, audit
+ * fields and owner reference, with a fresh Objects list. The ICloneable form returns that same
+ * result typed as object.
  */
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

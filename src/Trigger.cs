@@ -83,7 +83,7 @@ public class Trigger : ICloneable
     /// </summary>
     public Trigger Clone()
     {
-        Trigger obj = new Trigger
+        return new Trigger
         {
             Id = Id,
             Name = Name,
@@ -97,24 +97,8 @@ public class Trigger : ICloneable
             UpdatedBy = UpdatedBy,
             CreatedAt = CreatedAt,
             UpdatedAt = UpdatedAt,
+            Objects = new List<TriggerObject>(Objects),
         };
-
-        int count = Objects.Count;
-        List<TriggerObject> cloneObjects = new List<TriggerObject>(count);
-        // SetCount raises Count to the capacity reserved above, so AsSpan exposes every slot for
-        // indexed writes; without it the span would be empty and the first write would throw. With
-        // three links, Count becomes 3 and slots 0 to 2 are filled in enumeration order.
-        System.Runtime.InteropServices.CollectionsMarshal.SetCount(cloneObjects, count);
-        Span<TriggerObject> cloneObjectsSpan = System.Runtime.InteropServices.CollectionsMarshal.AsSpan(cloneObjects);
-        int objCount = 0;
-        foreach (TriggerObject obj2 in Objects)
-        {
-            cloneObjectsSpan[objCount] = obj2;
-            objCount++;
-        }
-        obj.Objects = cloneObjects;
-
-        return obj;
     }
 
     object ICloneable.Clone()

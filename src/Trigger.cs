@@ -74,7 +74,7 @@ public class Trigger : ICloneable
     public DateTimeOffset? CreatedAt { get; set; }
     public DateTimeOffset? UpdatedAt { get; set; }
 
-    #region IClonable impl
+    #region ICloneable impl
 
     /// <summary>
     /// Shallow copy: the list is new, but its TriggerObject items and the AccountingUnit are the

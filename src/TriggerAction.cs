@@ -42,7 +42,7 @@ public class TriggerAction : ICloneable
     [JsonIgnore]
     public virtual Trigger Trigger { get; set; }
 
-    #region IClonable impl
+    #region ICloneable impl
 
     public TriggerAction Clone()
     {

@@ -94,7 +94,7 @@ public class Sensor : IObjectSensor
 
         // The copy keeps the Object reference only when ids are copied, so a zeroed ObjectId is
         // never paired with the old object.
-        result.Object = copyIds && Object != null ? Object : null;
+        result.Object = copyIds ? Object : null;
 
         return result;
     }

@@ -162,7 +162,7 @@ public class Unit
         {
             // Takes the first custom field whose name equals this property's name, ignoring case
             // under the current culture; with no match the value is null.
-            string? value = CustomFields
+            string value = CustomFields
                 .Where(x => x.Name.Equals(nameof(CheckValidField), StringComparison.CurrentCultureIgnoreCase))
                 .Select(x => x.Value)
                 .FirstOrDefault();
